@@ -75,7 +75,7 @@ namespace Microsoft.Windows.Mobile.UI
 		public Boolean ShowTinyIcon { get; set; }
 		public Boolean ShowLineSeparator { get; set; }
 
-		private Point TinyIconPoint { get; set; }
+		private Point? TinyIconPoint { get; set; }
 
 		protected override void OnPaint(PaintEventArgs e)
 		{
@@ -101,10 +101,12 @@ namespace Microsoft.Windows.Mobile.UI
 			xIconPoint = (Icon == null) ? 
 				Convert.ToInt32(5 * bg.DpiY / 96) :
 				Convert.ToInt32(5 * bg.DpiY / 96 * 2) + Icon.Width;
-			bg.DrawString(Title, new Font(Font.Name, 9, FontStyle.Bold), textBrush, xIconPoint, 4 * bg.DpiY / 96);
+			using (Font titleFont = new Font(Font.Name, 9, FontStyle.Bold))
+				bg.DrawString(Title, titleFont, textBrush, xIconPoint, 4 * bg.DpiY / 96);
 			if (Description.Length > 0)
 			{
-				bg.DrawString(Description, new Font(Font.Name, 8.5f), textBrush, xIconPoint, (19) * bg.DpiY / 96);
+				using (Font descFont = new Font(Font.Name, 8.5f))
+					bg.DrawString(Description, descFont, textBrush, xIconPoint, (19) * bg.DpiY / 96);
 			}
 
 			int yIconPoint = 0;
@@ -119,7 +121,8 @@ namespace Microsoft.Windows.Mobile.UI
 			}
 
 			// The tiny icon is skipped when it is not shorter than the control, and then
-			// TinyIconPoint keeps its last value.
+			// TinyIconPoint is cleared so that no press hits where nothing is drawn.
+			TinyIconPoint = null;
 			if ((ShowTinyIcon) && (TinyIcon != null) && (Height > TinyIcon.Height))
 			{
 				yIconPoint = (Height - TinyIcon.Height) / 2;
@@ -149,11 +152,11 @@ namespace Microsoft.Windows.Mobile.UI
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
 			//Did they press the menu icon?
-			if (!((ShowTinyIcon == true) && (TinyIcon != null))) return;
+			if (!((ShowTinyIcon == true) && (TinyIcon != null) && (TinyIconPoint != null))) return;
 
 			// The hit box is half-open, covering exactly TinyIcon.Width by TinyIcon.Height pixels.
-			if ((e.X >= TinyIconPoint.X) && (e.X < TinyIconPoint.X + TinyIcon.Width))
-				if ((e.Y >= TinyIconPoint.Y) && (e.Y < TinyIconPoint.Y + TinyIcon.Height))
+			if ((e.X >= TinyIconPoint.Value.X) && (e.X < TinyIconPoint.Value.X + TinyIcon.Width))
+				if ((e.Y >= TinyIconPoint.Value.Y) && (e.Y < TinyIconPoint.Value.Y + TinyIcon.Height))
 				{
 					//This fires the help button request event which is basically 
 					//exactly the same thing.  There isn't a built-in event for the
@@ -194,8 +197,11 @@ namespace Microsoft.Windows.Mobile.UI
 			{
 				throw new NullReferenceException(string.Format("The Icon {0} could not be loaded, check that it exists and is of the correct name.", resourceKey));
 			}
-			Icon icon = new Icon(stream, width, height);
-			return icon;
+			using (stream)
+			{
+				Icon icon = new Icon(stream, width, height);
+				return icon;
+			}
 		}
 	}
 }

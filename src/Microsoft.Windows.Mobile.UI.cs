@@ -89,7 +89,7 @@ namespace Microsoft.Windows.Mobile.UI
 
 
 			SolidBrush textBrush = new SolidBrush(Color.Black);
-			Pen linePen = new Pen(Color.Black, 1 * bg.DpiY / 96);
+			Pen linePen = new Pen(Color.Black, 1 * bg.DpiY / DESIGNPOINTSPERINCH);
 			SolidBrush background = new SolidBrush(BackColor);
 
 			bg.FillRectangle(background, ClientRectangle);
@@ -99,14 +99,14 @@ namespace Microsoft.Windows.Mobile.UI
 			// a 5-unit margin on each side of it, e.g. at 96 DPI with a 32-wide icon, 10 + 32 =
 			// 42.
 			xIconPoint = (Icon == null) ? 
-				Convert.ToInt32(5 * bg.DpiY / 96) :
-				Convert.ToInt32(5 * bg.DpiY / 96 * 2) + Icon.Width;
+				Convert.ToInt32(5 * bg.DpiY / DESIGNPOINTSPERINCH) :
+				Convert.ToInt32(5 * bg.DpiY / DESIGNPOINTSPERINCH * 2) + Icon.Width;
 			using (Font titleFont = new Font(Font.Name, 9, FontStyle.Bold))
-				bg.DrawString(Title, titleFont, textBrush, xIconPoint, 4 * bg.DpiY / 96);
+				bg.DrawString(Title, titleFont, textBrush, xIconPoint, 4 * bg.DpiY / DESIGNPOINTSPERINCH);
 			if (Description.Length > 0)
 			{
 				using (Font descFont = new Font(Font.Name, 8.5f))
-					bg.DrawString(Description, descFont, textBrush, xIconPoint, (19) * bg.DpiY / 96);
+					bg.DrawString(Description, descFont, textBrush, xIconPoint, (19) * bg.DpiY / DESIGNPOINTSPERINCH);
 			}
 
 			int yIconPoint = 0;
@@ -126,7 +126,7 @@ namespace Microsoft.Windows.Mobile.UI
 			if ((ShowTinyIcon) && (TinyIcon != null) && (Height > TinyIcon.Height))
 			{
 				yIconPoint = (Height - TinyIcon.Height) / 2;
-				xIconPoint = Convert.ToInt32(5 * bg.DpiX / 96);
+				xIconPoint = Convert.ToInt32(5 * bg.DpiX / DESIGNPOINTSPERINCH);
 				xIconPoint2 = Width - xIconPoint - TinyIcon.Width;
 				bg.DrawIcon(TinyIcon, xIconPoint2, yIconPoint);
 				// The hit test in OnMouseDown reads this position, so clicks only work after at
@@ -138,7 +138,7 @@ namespace Microsoft.Windows.Mobile.UI
 			{
 				// Division binds first here, so at 96 DPI the line sits at Height - 1, the last
 				// visible row.
-				bg.DrawLine(linePen, 0, Convert.ToInt32(Height - (2 * bg.DpiY / 96) / 2), Width, Convert.ToInt32(Height - (2 * bg.DpiY / 96) / 2));
+				bg.DrawLine(linePen, 0, Convert.ToInt32(Height - (2 * bg.DpiY / DESIGNPOINTSPERINCH) / 2), Width, Convert.ToInt32(Height - (2 * bg.DpiY / DESIGNPOINTSPERINCH) / 2));
 			}
 			g.DrawImage(offscreen, 0, 0);
 

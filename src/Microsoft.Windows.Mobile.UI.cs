@@ -106,7 +106,7 @@ namespace Microsoft.Windows.Mobile.UI
 			if (Description.Length > 0)
 			{
 				using (Font descFont = new Font(Font.Name, 8.5f))
-					bg.DrawString(Description, descFont, textBrush, xIconPoint, (19) * bg.DpiY / DESIGNPOINTSPERINCH);
+					bg.DrawString(Description, descFont, textBrush, xIconPoint, 19 * bg.DpiY / DESIGNPOINTSPERINCH);
 			}
 
 			int yIconPoint = 0;
